@@ -964,6 +964,8 @@ namespace iManager
         private Point lastPoint;
 
         void tputMMove(object sender, MouseEventArgs e) {
+            // Showing an editor under a still pointer raises another MouseMove at the same place.
+            if (Control.MousePosition == lastPoint) return;
             tBox.Hide();
             cBox.Hide();
             cBox.Items.Clear();
@@ -1090,6 +1092,8 @@ namespace iManager
         private ListView logList;
 
         void logMouseMove(object sender, MouseEventArgs e) {
+            // Showing an editor under a still pointer raises another MouseMove at the same place.
+            if (Control.MousePosition == lastPoint) return;
             logListTextBox.Hide();
             logListComboBox.Hide();
             logListComboBox.Items.Clear();
@@ -2268,7 +2272,7 @@ namespace iManager
 
         void saveDSpart(TextWriter targetFile) {
             targetFile.WriteLine("# Data Session Configuration");
-            if (adapLabel.Visible) targetFile.WriteLine("data_tput_adjustment=" + adapNBox.Value.ToString());
+            if (scenTb.Text == mainGui.rfModels[1]) targetFile.WriteLine("data_tput_adjustment=" + adapNBox.Text);
             for (int Group = 0, Item = 0; Group < sessionList.Groups.Count; Group++, Item += 2) {
                 switch (Group) {
                     case 0:
@@ -2432,6 +2436,8 @@ namespace iManager
         }
 
         void tagMouseMove(object sender, MouseEventArgs e) {
+            // Showing an editor under a still pointer raises another MouseMove at the same place.
+            if (Control.MousePosition == lastPoint) return;
             ctagBox.Hide();
             tagTBox.Hide();
             ctagBox.Items.Clear();

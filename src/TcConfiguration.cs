@@ -123,7 +123,7 @@ namespace iManager {
         }
 
         void leaveSessionListNumberBox(object sender, EventArgs e) {
-            if (sessionList.Items.Count > subRow) sessionList.Items[subRow].SubItems[subCol].Text = nBox.Value.ToString();
+            if (sessionList.Items.Count > subRow) sessionList.Items[subRow].SubItems[subCol].Text = nBox.Text;
             nBox.Hide();
             sessionList.Update();
             sessionList.MouseMove += tputMMove;
@@ -185,7 +185,7 @@ namespace iManager {
 
         /// <summary>
         /// The adaptation coefficient is only shown for ADAPTIVE TPUT. saveDSpart writes
-        /// data_tput_adjustment only while adapLabel is visible.
+        /// data_tput_adjustment only for that scenario, whichever tab is shown.
         /// </summary>
         void scenChangeCommit(object sender, EventArgs e) {
             switch (scenTb.Text) {
