@@ -63,6 +63,61 @@ namespace iManager.Tests
             return owner.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(owner, args);
         }
 
+        public static string Text(object owner, string control)
+        {
+            return ((Control)Get(owner, control)).Text;
+        }
+
+        public static ListView List(TcConfiguration tc, string name)
+        {
+            return (ListView)Get(tc, name);
+        }
+
+        /// <summary>Puts the pointer on a cell and raises the list's MouseMove handler.</summary>
+        public static void Hover(TcConfiguration tc, string list, int row, int col, string handler)
+        {
+            ListView view = List(tc, list);
+            System.Drawing.Rectangle cell = view.Items[row].SubItems[col].Bounds;
+            Cursor.Position = view.PointToScreen(new System.Drawing.Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2));
+            Call(tc, handler, view, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0));
+        }
+
+        /// <summary>Selects a tab of the test case window, as a click on it does.</summary>
+        public static void Tab(TcConfiguration tc, int index)
+        {
+            ((TabControl)Get(tc, "tcSetup")).SelectedIndex = index;
+            Application.DoEvents();
+        }
+
+        public static void Click(TcConfiguration tc, string menuItem)
+        {
+            ((ToolStripMenuItem)Get(tc, menuItem)).PerformClick();
+            Application.DoEvents();
+        }
+
+        /// <summary>Runs the action, closing each MessageBox it shows, and returns their texts.</summary>
+        public static string Dismiss(Action action)
+        {
+            string shown = "";
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form form in new System.Collections.ArrayList(Application.OpenForms))
+                    if (form.GetType().Name == "MessageBoxForm")
+                    {
+                        foreach (FieldInfo field in form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance))
+                            if (field.FieldType == typeof(string)) shown += field.GetValue(form) + "\n";
+                        form.Close();
+                    }
+            };
+            timer.Start();
+            action();
+            timer.Stop();
+            timer.Dispose();
+            return shown;
+        }
+
         public TreeView Tests { get { return (TreeView)Get(Navigation, "scriptTree"); } }
         public TreeView Resources { get { return (TreeView)Get(Navigation, "resourceTree"); } }
 
@@ -98,6 +153,24 @@ namespace iManager.Tests
             foreach (Form child in Main.MdiChildren)
                 if (child is TcConfiguration && child.Text == title) return (TcConfiguration)child;
             return null;
+        }
+
+        public int CaseCount()
+        {
+            int count = 0;
+            foreach (Form child in Main.MdiChildren) if (child is TcConfiguration) count++;
+            return count;
+        }
+
+        public string Read(string relative)
+        {
+            return File.ReadAllText(PathOf(relative));
+        }
+
+        /// <summary>Copies a sample case under another name, replacing text in it.</summary>
+        public void Variant(string from, string to, string oldText, string newText)
+        {
+            File.WriteAllText(PathOf(to), Read(from).Replace(oldText, newText));
         }
 
         public string Console()
