@@ -1495,8 +1495,15 @@ namespace iManager
                     break;
                 case 1:
                     sessionList.Groups.Add("", "PLUGIN" + (sessionList.Groups.Count - 1));
-                    sessionList.Items.Add((ListViewItem)(sessionList.Items[2].Clone()));
-                    sessionList.Items.Add((ListViewItem)(sessionList.Items[3].Clone()));
+                    // Under Mono a Clone's cells stay owned by the MAIN rows and are drawn over
+                    // them, so the PLUGIN rows are built from the MAIN rows' texts.
+                    for (int Row = 2; Row < 4; Row++) {
+                        ListViewItem plugRow = new ListViewItem(sessionList.Items[Row].Text);
+                        for (int Col = 1; Col < sessionList.Items[Row].SubItems.Count; Col++)
+                            plugRow.SubItems.Add(sessionList.Items[Row].SubItems[Col].Text);
+                        plugRow.BackColor = sessionList.Items[Row].BackColor;
+                        sessionList.Items.Add(plugRow);
+                    }
                     ListViewItem[] nItems = { sessionList.Items[(sessionList.Groups.Count - 1) * 2], sessionList.Items[(sessionList.Groups.Count - 1) * 2 + 1] };
                     sessionList.Groups[sessionList.Groups.Count - 1].Items.AddRange(nItems);
                     sessionList.Update();

@@ -91,6 +91,7 @@ namespace iManager.Tests
                 Assert.Equal("PLUGIN2", sessions.Groups[3].Header);
                 Assert.Equal("LIN-1", sessions.Items[6].SubItems[3].Text);
                 Assert.Equal("10", sessions.Items[7].SubItems[2].Text);
+                Assert.Equal(sessions.Items[7].Bounds.Y, sessions.Items[7].SubItems[2].Bounds.Y);
                 Lab.Click(tc, "removeItem");
                 Assert.Equal(3, sessions.Groups.Count);
                 Assert.Equal(6, sessions.Items.Count);
