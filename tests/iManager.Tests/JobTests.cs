@@ -57,8 +57,7 @@ namespace iManager.Tests
         {
             using (Lab lab = new Lab())
             {
-                lab.Open(Jfw);
-                TcConfiguration tc = lab.Case("DL_UDP_2UE_AWGN_PL.txt");
+                TcConfiguration tc = lab.Open(Jfw);
                 ((ComboBox)Lab.Get(tc, "hostTb")).Text = "AZM-1";
                 Assert.Equal("AZM Directory", Lab.Text(tc, "label1"));
                 Assert.Equal(2, ((ComboBox)Lab.Get(tc, "cBox2")).Items.Count);
@@ -76,8 +75,7 @@ namespace iManager.Tests
         {
             using (Lab lab = new Lab())
             {
-                lab.Open(Jfw);
-                TcConfiguration tc = lab.Case("DL_UDP_2UE_AWGN_PL.txt");
+                TcConfiguration tc = lab.Open(Jfw);
                 ListView sessions = Lab.List(tc, "sessionList");
                 Lab.Tab(tc, 1);
                 Lab.Hover(tc, "sessionList", 2, 1, "tputMMove");
@@ -106,8 +104,7 @@ namespace iManager.Tests
         {
             using (Lab lab = new Lab())
             {
-                lab.Open(Jfw);
-                TcConfiguration tc = lab.Case("DL_UDP_2UE_AWGN_PL.txt");
+                TcConfiguration tc = lab.Open(Jfw);
                 ListView logs = Lab.List(tc, "logList");
                 Lab.Tab(tc, 2);
                 Lab.Click(tc, "addItem");
@@ -130,8 +127,7 @@ namespace iManager.Tests
         {
             using (Lab lab = new Lab())
             {
-                lab.Open(Azm);
-                TcConfiguration tc = lab.Case("DL_TCP_1UE_EPA_PL.txt");
+                TcConfiguration tc = lab.Open(Azm);
                 ListView tags = Lab.List(tc, "tagsList");
                 Lab.Tab(tc, 3);
                 Assert.Equal(0, tags.Items.Count);
@@ -157,8 +153,7 @@ namespace iManager.Tests
         {
             using (Lab lab = new Lab())
             {
-                lab.Open(Jfw);
-                TcConfiguration tc = lab.Case("DL_UDP_2UE_AWGN_PL.txt");
+                TcConfiguration tc = lab.Open(Jfw);
                 Lab.List(tc, "tagsList").Items[0].SubItems[2].Text = "B7";
                 Lab.Click(tc, "saveToolStripMenuItem1");
                 Assert.Contains("&BAND=B7", lab.Read(Jfw));
@@ -278,8 +273,7 @@ namespace iManager.Tests
         {
             using (Lab lab = new Lab(Samples.UnknownHosts))
             {
-                lab.Open(@"COMA_CONFIG\DL\unknown.txt");
-                TcConfiguration tc = lab.Case("unknown.txt");
+                TcConfiguration tc = lab.Open(@"COMA_CONFIG\DL\unknown.txt");
                 string report = TcConfiguration.updTC(tc);
                 Assert.Equal(4, report.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries).Length);
                 Assert.Equal("JFW-1", Lab.Text(tc, "hostTb"));

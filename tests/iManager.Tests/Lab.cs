@@ -128,11 +128,15 @@ namespace iManager.Tests
             Application.DoEvents();
         }
 
-        /// <summary>Selects the tree node at the path, as "COMA_CONFIG\DL", and opens it.</summary>
-        public void Open(string nodePath)
+        /// <summary>
+        /// Selects the tree node at the path, as "COMA_CONFIG\DL", and opens it. Returns the window
+        /// of a file's node.
+        /// </summary>
+        public TcConfiguration Open(string nodePath)
         {
             Select(nodePath);
             Menu(0);
+            return Case(nodePath.Substring(nodePath.LastIndexOf('\\') + 1));
         }
 
         public void Select(string nodePath)

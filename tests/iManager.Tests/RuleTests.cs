@@ -11,12 +11,6 @@ namespace iManager.Tests
     {
         const string Jfw = @"COMA_CONFIG\DL\DL_UDP_2UE_AWGN_PL.txt";
 
-        static TcConfiguration OpenJfw(Lab lab)
-        {
-            lab.Open(Jfw);
-            return lab.Case("DL_UDP_2UE_AWGN_PL.txt");
-        }
-
         static string Rows(ListView list)
         {
             string rows = "";
@@ -30,15 +24,13 @@ namespace iManager.Tests
         {
             using (Lab lab = new Lab(root => { Samples.AddressedHosts(root); Samples.UnknownHosts(root); Samples.OldPluginCase(root); }))
             {
-                lab.Open(@"COMA_CONFIG\DL\addressed.txt");
-                TcConfiguration tc = lab.Case("addressed.txt");
+                TcConfiguration tc = lab.Open(@"COMA_CONFIG\DL\addressed.txt");
                 Assert.Equal("JFW-1", Lab.Text(tc, "hostTb"));
                 Assert.Equal("LOG-1", Lab.List(tc, "logList").Items[0].SubItems[2].Text);
                 Assert.Equal("LIN-2", Lab.List(tc, "sessionList").Items[2].SubItems[3].Text);
                 Assert.Equal("Mismatch", Lab.List(tc, "sessionList").Items[2].SubItems[4].Text);
 
-                lab.Open(@"COMA_CONFIG\DL\unknown.txt");
-                tc = lab.Case("unknown.txt");
+                tc = lab.Open(@"COMA_CONFIG\DL\unknown.txt");
                 Assert.Equal("Mismatch", Lab.Text(tc, "hostTb"));
                 Assert.Equal("Mismatch", Lab.List(tc, "logList").Items[0].SubItems[2].Text);
 
@@ -55,7 +47,7 @@ namespace iManager.Tests
         {
             using (Lab lab = new Lab())
             {
-                TcConfiguration tc = OpenJfw(lab);
+                TcConfiguration tc = lab.Open(Jfw);
                 ListView sessions = Lab.List(tc, "sessionList");
                 Assert.Equal("DL_UDP_2UE_AWGN_PL", Lab.Text(tc, "tcLabel"));
                 sessions.Items[4].SubItems[4].Text = "UE-1";
@@ -78,8 +70,7 @@ namespace iManager.Tests
                 foreach (string sample in new string[] { Jfw, @"COMA_CONFIG\DL\DL_TCP_1UE_EPA_PL.txt", @"COMA_CONFIG\UL\UL_UDP_1UE_OFF_OFF.txt" })
                 {
                     string before = lab.Read(sample);
-                    lab.Open(sample);
-                    TcConfiguration tc = lab.Case(Path.GetFileName(sample.Replace('\\', '/')));
+                    TcConfiguration tc = lab.Open(sample);
                     Lab.Tab(tc, 1);
                     Lab.Click(tc, "saveToolStripMenuItem1");
                     Assert.Equal(before, lab.Read(sample));
@@ -103,8 +94,7 @@ namespace iManager.Tests
             {
                 string file = @"COMA_CONFIG\DL\unknown.txt";
                 string before = lab.Read(file);
-                lab.Open(file);
-                TcConfiguration tc = lab.Case("unknown.txt");
+                TcConfiguration tc = lab.Open(file);
                 string shown = Lab.Dismiss(() => Lab.Click(tc, "saveToolStripMenuItem1"));
                 Assert.Contains("Save aborted", shown);
                 Assert.Contains("RF Tuner Mismatch", shown);
@@ -122,7 +112,7 @@ namespace iManager.Tests
         {
             using (Lab lab = new Lab())
             {
-                TcConfiguration tc = OpenJfw(lab);
+                TcConfiguration tc = lab.Open(Jfw);
                 ListView sessions = Lab.List(tc, "sessionList");
                 ListView logs = Lab.List(tc, "logList");
                 string sessionRows = Rows(sessions), logRows = Rows(logs);
@@ -149,7 +139,7 @@ namespace iManager.Tests
         {
             using (Lab lab = new Lab())
             {
-                TcConfiguration tc = OpenJfw(lab);
+                TcConfiguration tc = lab.Open(Jfw);
                 ListView sessions = Lab.List(tc, "sessionList");
                 Lab.Tab(tc, 1);
                 Lab.Hover(tc, "sessionList", 3, 2, "tputMMove");
@@ -176,7 +166,7 @@ namespace iManager.Tests
             using (Lab lab = new Lab())
             {
                 string before = lab.Read(Jfw);
-                OpenJfw(lab);
+                lab.Open(Jfw);
                 lab.Menu(6);
                 FindReplace finder = null;
                 foreach (Form child in lab.Main.MdiChildren) if (child is FindReplace) finder = (FindReplace)child;
