@@ -879,11 +879,13 @@ namespace iManager
         }
 
         private void init_second_row(int index) {
-            Match m = Regex.Match(ds_server_string[index], @"(\S+)\s+");
+            // A line missing from the file leaves its value null, which reads as empty here.
+            second_row[0] = "";
+            Match m = Regex.Match(ds_server_string[index] ?? "", @"(\S+)\s+");
             if (m.Success) {
                 switch (m.Groups[1].Value) {
                     case "iperf":
-                        m = Regex.Match(ds_client_string[index], @"(\S+)\s+");
+                        m = Regex.Match(ds_client_string[index] ?? "", @"(\S+)\s+");
                         if (m.Success && m.Groups[1].Value == "iperf")
                             second_row[0] = "IPERF";
                         if (m.Success && m.Groups[1].Value == "adb")
@@ -901,15 +903,15 @@ namespace iManager
                 }
             }
             second_row[1] = "";
-            m = Regex.Match(ds_rate[index], @"(\d+)");
+            m = Regex.Match(ds_rate[index] ?? "", @"(\d+)");
             if (m.Success) second_row[1] = m.Groups[1].Value;
 
             second_row[2] = "";
-            m = Regex.Match(ds_packet_length[index], @"(\d+)");
+            m = Regex.Match(ds_packet_length[index] ?? "", @"(\d+)");
             if (m.Success) second_row[2] = m.Groups[1].Value;
 
             second_row[3] = "";
-            m = Regex.Match(ds_duration[index], @"(\d+)");
+            m = Regex.Match(ds_duration[index] ?? "", @"(\d+)");
             if (m.Success) second_row[3] = m.Groups[1].Value;
             if (ds_client_string_append[index] == null) second_row[4] = "NA";
             else second_row[4] = ds_client_string_append[index];
@@ -2073,7 +2075,9 @@ namespace iManager
             try { // Open the text file using a stream reader.
                 config = new StreamReader(cfile);
                 while ((line = config.ReadLine()) != null) {
-                    if ((m = Regex.Match(line, @"plug_data_session=(\S+)")).Success) {
+                    // Commented-out sessions are not counted, as read_tcPlugin_Session skips them.
+                    if (line.Trim().Length > 0 && line.Trim().Substring(0, 1) != @"#"
+                        && (m = Regex.Match(line, @"plug_data_session=(\S+)")).Success) {
                         preconfigplugFlag = true;
                         plugCount++;
                     }

@@ -49,6 +49,16 @@ namespace iManager.Tests
                 Assert.Equal("LOG-1", Lab.List(tc, "logList").Items[0].SubItems[2].Text);
                 Assert.Equal("B3", Lab.List(tc, "tagsList").Items[0].SubItems[2].Text);
                 Assert.Equal("AZM-1", Lab.Text(lab.Case("DL_TCP_1UE_EPA_PL.txt"), "hostTb"));
+
+                // A commented-out session is not counted, and a session that lacks a line opens.
+                lab.Variant(Jfw, @"COMA_CONFIG\DL\commented.txt", "# Logging", "#plug_data_session=DL_UDP_UE-3\n\n# Logging");
+                lab.Variant(Jfw, @"COMA_CONFIG\DL\partial.txt", "plug_data_server_string=iperf -s\n", "");
+                lab.Menu(1);
+                Assert.Equal("", Lab.Dismiss(() => { lab.Open(@"COMA_CONFIG\DL\commented.txt"); lab.Open(@"COMA_CONFIG\DL\partial.txt"); }));
+                Assert.Equal(3, Lab.List(lab.Case("commented.txt"), "sessionList").Groups.Count);
+                sessions = Lab.List(lab.Case("partial.txt"), "sessionList");
+                Assert.Equal("", sessions.Items[5].SubItems[1].Text);
+                Assert.Equal("5", sessions.Items[5].SubItems[2].Text);
             }
         }
 
