@@ -533,8 +533,9 @@ namespace iManager
           //Convert Plugins
           private void resyncPlugin(object sender, System.EventArgs e)
           {
-              // Disabling the item prevents a second run in this session. Once the folder is
-              // deleted, the item is not created on the next start.
+              // Disabling the item prevents a second run in this session, unless this one stops
+              // before converting. Once the folder is deleted, the item is not created on the
+              // next start.
               cm.MenuItems[8].Enabled = false;
               SystemConsole console = new SystemConsole();
               console.MdiParent = this.ParentForm;
@@ -545,13 +546,20 @@ namespace iManager
               try
               {
                   scriptTree.Select();
-                  // The walk starts at the selected node. If no node is selected, the resulting
-                  // error is caught below, and deletion and saving still proceed.
+                  // The walk starts at the selected node. If no node is selected, a case fails to
+                  // load, or a case would be refused by the save, nothing is saved or deleted: the
+                  // windows are closed and the item is enabled again for another run.
                   readAllPlugins(scriptTree.SelectedNode, console);
+                  foreach (Form element in MdiParent.MdiChildren)
+                      if (element.GetType() == typeof(TcConfiguration) && TcConfiguration.getTcMatch((TcConfiguration)element) != "")
+                          throw new Exception(element.Text + ": Fix mismatch first");
               }
               catch (Exception excep)
               {
                   MessageBox.Show("TC open error in resyncPlugin() ReadAllPlugins():" + excep.Message);
+                  cleanTCForms(sender, e);
+                  cm.MenuItems[8].Enabled = true;
+                  return;
               }
 
               DirectoryInfo pluginDir = new DirectoryInfo(@"..\COMA_PLUGIN");

@@ -267,6 +267,17 @@ namespace iManager.Tests
         {
             using (Lab lab = new Lab(Samples.OldPluginCase))
             {
+                // With a plugin file missing, nothing is converted or deleted, and the conversion
+                // can be run again.
+                string old = lab.Read(@"COMA_CONFIG\OLD\old_case.txt");
+                File.AppendAllText(lab.PathOf(@"COMA_CONFIG\OLD\old_case.txt"), "plug_session_config=plug2.txt\n");
+                lab.Select(@"COMA_CONFIG\OLD");
+                Assert.Contains("old_case.txt: Fix mismatch first", Lab.Dismiss(() => lab.Menu(8)));
+                Assert.True(File.Exists(lab.PathOf(@"COMA_PLUGIN\plug1.txt")));
+                Assert.Equal(0, lab.CaseCount());
+                Assert.True(((ContextMenu)Lab.Get(lab.Navigation, "cm")).MenuItems[8].Enabled);
+
+                File.WriteAllText(lab.PathOf(@"COMA_CONFIG\OLD\old_case.txt"), old);
                 lab.Select(@"COMA_CONFIG\OLD");
                 lab.Menu(8);
                 string converted = lab.Read(@"COMA_CONFIG\OLD\old_case.txt");
