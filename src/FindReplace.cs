@@ -141,18 +141,22 @@ namespace iManager
                     {
                         TcConfiguration tc = (TcConfiguration)c;
                         StreamReader re = new StreamReader(tc.tcPath);
-                        while ((s = re.ReadLine()) != null)
+                        try
                         {
-                            // The find text is used as a regular expression, so an invalid pattern
-                            // throws and lands in the catch below.
-                            m = System.Text.RegularExpressions.Regex.Match(s, findBox.Text);
-                            if (m.Success)
+                            while ((s = re.ReadLine()) != null)
                             {
-                                syscon.sysBox.AppendText(tc.tcPath + newLine);
-                                count++;
+                                // The find text is used as a regular expression, so an invalid
+                                // pattern throws and lands in the catch below, after the reader
+                                // is closed.
+                                m = System.Text.RegularExpressions.Regex.Match(s, findBox.Text);
+                                if (m.Success)
+                                {
+                                    syscon.sysBox.AppendText(tc.tcPath + newLine);
+                                    count++;
+                                }
                             }
                         }
-                        re.Close();
+                        finally { re.Close(); }
                     }
 
                 syscon.sysBox.AppendText("Total: " + count.ToString() + newLine);
@@ -181,18 +185,28 @@ namespace iManager
                             // which then replaces the original. Every line, the last included, is
                             // written back with the platform newline.
                             StreamWriter wr = new StreamWriter(tc.tcPath + "_");
-                            while ((s = re.ReadLine()) != null)
+                            try
                             {
-                                m = System.Text.RegularExpressions.Regex.Match(s, findBox.Text);
-                                // The count and the console output are per matching line, not per
-                                // match or per file.
-                                if (m.Success)
+                                while ((s = re.ReadLine()) != null)
                                 {
-                                    s = System.Text.RegularExpressions.Regex.Replace(s, findBox.Text, replaceBox.Text);
-                                    syscon.sysBox.AppendText(tc.tcPath + newLine);
-                                    count++;
+                                    m = System.Text.RegularExpressions.Regex.Match(s, findBox.Text);
+                                    // The count and the console output are per matching line, not
+                                    // per match or per file.
+                                    if (m.Success)
+                                    {
+                                        s = System.Text.RegularExpressions.Regex.Replace(s, findBox.Text, replaceBox.Text);
+                                        syscon.sysBox.AppendText(tc.tcPath + newLine);
+                                        count++;
+                                    }
+                                    wr.WriteLine(s);
                                 }
-                                wr.WriteLine(s);
+                            }
+                            catch
+                            {
+                                // A failed rewrite closes both files and drops the half-written
+                                // copy; the case file stays as it was.
+                                re.Close(); wr.Close(); File.Delete(tc.tcPath + "_");
+                                throw;
                             }
                             re.Close(); wr.Close();
                             // File.Move cannot overwrite an existing file, so the original is

@@ -175,6 +175,7 @@ namespace iManager.Tests
                 Assert.Contains("Restart Find&Replace", Lab.Dismiss(() => ((Button)Lab.Get(finder, "findButton")).PerformClick()));
                 Assert.Contains("Restart Find&Replace", Lab.Dismiss(() => ((Button)Lab.Get(finder, "replaceButton")).PerformClick()));
                 Assert.Equal(before, lab.Read(Jfw));
+                Assert.False(File.Exists(lab.PathOf(Jfw + "_")));
             }
         }
     }
