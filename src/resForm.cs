@@ -652,12 +652,12 @@ namespace iManager
               if (e.Button == MouseButtons.Right)
               {
                   System.Drawing.Point p = new System.Drawing.Point(e.X + 15, e.Y + 30);
-                  cm.Show(treeTab, p);
 
-                  //enable Validate - Close Valid - Find/Replace
+                  //enable Validate - Close Valid - Find/Replace, before the menu shows them
                   cm.MenuItems[4].Enabled = true;
                   cm.MenuItems[5].Enabled = true;
                   cm.MenuItems[6].Enabled = true;
+                  cm.Show(treeTab, p);
               }
           }
 
