@@ -744,7 +744,7 @@ namespace iManager
             // saveFile
             // 
             this.saveFile.Filter = "Text|*.txt";
-            this.saveFile.InitialDirectory = "@\"C:\\\"";
+            this.saveFile.InitialDirectory = @"C:\";
             this.saveFile.OverwritePrompt = false;
             this.saveFile.RestoreDirectory = true;
             this.saveFile.Title = "Save Test Case file";
@@ -1280,9 +1280,10 @@ namespace iManager
 
         void read_tcRF(string cfile) {
             string scenario = "off";
+            StreamReader tcfile = null;
             try {
                 String line;
-                StreamReader tcfile = new StreamReader(cfile);
+                tcfile = new StreamReader(cfile);
                 while ((line = tcfile.ReadLine()) != null) {
                     Match match = Regex.Match(line, @"atten_jfw=(\S+)");
                     if (match.Success && match.Groups[1].Value == "yes") { scenario = "jfw"; break; }
@@ -1438,6 +1439,7 @@ namespace iManager
                 }
                 tcfile.Close();
             } catch (Exception myerr) {
+                if (tcfile != null) tcfile.Close();
                 MessageBox.Show("Config File Read Error: read_tcRF()" + myerr.Message);
             }
             //*** find Name: string in all nodes.
@@ -1628,7 +1630,7 @@ namespace iManager
         void read_tcLogging(string cfile) {
             String line;
             int maxlogs = 0; Match m;
-            StreamReader config;
+            StreamReader config = null;
             Exception myfnsh;
             try { // Open the text file using a stream reader.
                 config = new StreamReader(cfile);
@@ -1696,6 +1698,7 @@ namespace iManager
 
                 config.Close();
             } catch (Exception myerr) {
+                if (config != null) config.Close();
                 myfnsh = myerr;
                 MessageBox.Show("Config File Read Error: read_tcLogging()" + myfnsh.Message + " Step-1");
             }
@@ -2480,7 +2483,7 @@ namespace iManager
                             tagTBox.Size = new Size(r.Width, r.Height); ;
                             tagTBox.Location = new Point(r.X, r.Y);
                             tagTBox.BackColor = cellcolor;
-                            tagTBox.Text = unodes[0];
+                            tagTBox.Text = tagsList.Items[subRow].SubItems[subCol].Text;
                             tagTBox.Show();
                         }
                     } else {
