@@ -983,7 +983,7 @@ namespace iManager
                         sessionList.Items[subRow].SubItems[subCol].Bounds.Y,
                         sessionList.Items[subRow].SubItems[subCol].Bounds.Width+5,
                         sessionList.Items[subRow].SubItems[subCol].Bounds.Height);
-                if ((subRow>1)) {
+                if (subRow > 1) {
                     if (subRow % 2 == 0) {
                         cellcolor = Color.LightGray;
                         switch (subCol) {
@@ -1110,7 +1110,7 @@ namespace iManager
                         logList.Items[subRow].SubItems[subCol].Bounds.Y-2,
                         logList.Items[subRow].SubItems[subCol].Bounds.Width+2,
                         logList.Items[subRow].SubItems[subCol].Bounds.Height+2);
-                if ((subCol>1)) {
+                if (subCol > 1) {
                     cellcolor = Color.Gainsboro;
                     switch (subRow % 4) {
                         case 0:
@@ -1581,7 +1581,6 @@ namespace iManager
             int maxTags = 0;
             Match m;
             StreamReader config;
-            Exception myfnsh;
             try { // Open the text file using a stream reader.
                 config = new StreamReader(cfile);
                 while ((line = config.ReadLine()) != null) {
@@ -1589,8 +1588,7 @@ namespace iManager
                 }
                 config.Close();
             } catch (Exception myerr) {
-                myfnsh = myerr;
-                MessageBox.Show("Config File Read Error: read_tcTags()" + myfnsh.Message + " Step-0");
+                MessageBox.Show("Config File Read Error: read_tcTags()" + myerr.Message + " Step-0");
             }
             try {
                 int lastTag = 0;
@@ -1606,8 +1604,7 @@ namespace iManager
                 }
                 config.Close();
             } catch (Exception myerr) {
-                myfnsh = myerr;
-                MessageBox.Show("Config File Read Error: read_tcTags()" + myfnsh.Message + " Step-1");
+                MessageBox.Show("Config File Read Error: read_tcTags()" + myerr.Message + " Step-1");
             }
             if (maxTags > 0) {
                 tagsList.Groups.Add("tcPar", "TC Parameters");
@@ -1631,7 +1628,6 @@ namespace iManager
             String line;
             int maxlogs = 0; Match m;
             StreamReader config = null;
-            Exception myfnsh;
             try { // Open the text file using a stream reader.
                 config = new StreamReader(cfile);
                 while ((line = config.ReadLine()) != null) {
@@ -1639,8 +1635,7 @@ namespace iManager
                 }
                 config.Close();
             } catch (Exception myerr) {
-                myfnsh = myerr;
-                MessageBox.Show("Config File Read Error: read_tcLogging()" + myfnsh.Message + " Step-0");
+                MessageBox.Show("Config File Read Error: read_tcLogging()" + myerr.Message + " Step-0");
             }
             try {
                 log_service_host = new string[maxlogs];
@@ -1699,8 +1694,7 @@ namespace iManager
                 config.Close();
             } catch (Exception myerr) {
                 if (config != null) config.Close();
-                myfnsh = myerr;
-                MessageBox.Show("Config File Read Error: read_tcLogging()" + myfnsh.Message + " Step-1");
+                MessageBox.Show("Config File Read Error: read_tcLogging()" + myerr.Message + " Step-1");
             }
             if (maxlogs > 0) {
                 ListViewGroup[] logGroup = new ListViewGroup[maxlogs];
@@ -1902,7 +1896,6 @@ namespace iManager
             String line;
             int plugCount = 0; bool preconfigplugFlag = false; Match m;
             StreamReader config;
-            Exception myfnsh;
             try { // Open the text file using a stream reader.
                 config = new StreamReader(cfile);
                 while ((line = config.ReadLine()) != null) {
@@ -1959,8 +1952,7 @@ namespace iManager
                 tc_name = new string[plugCount + 1];
 
             } catch (Exception myerr) {
-                myfnsh = myerr;
-                MessageBox.Show("Config File Read Error: read_tcDataSession()" + myfnsh.Message + " STEP-1");
+                MessageBox.Show("Config File Read Error: read_tcDataSession()" + myerr.Message + " STEP-1");
             }
             try {
                 config = new StreamReader(cfile);
@@ -1995,8 +1987,7 @@ namespace iManager
                 }
                 config.Close();
             } catch (Exception myerr) {
-                myfnsh = myerr;
-                MessageBox.Show("Config File Read Error: read_tcDataSession()" + myfnsh.Message + " STEP-2");
+                MessageBox.Show("Config File Read Error: read_tcDataSession()" + myerr.Message + " STEP-2");
             }
 
             if (preconfigplugFlag) {
@@ -2012,8 +2003,7 @@ namespace iManager
 
                     config.Close();
                 } catch (Exception myerr) {
-                    myfnsh = myerr;
-                    MessageBox.Show("Config File Read Error: read_tcDataSession()" + myfnsh.Message + " STEP-3");
+                    MessageBox.Show("Config File Read Error: read_tcDataSession()" + myerr.Message + " STEP-3");
                 }
             }
 
@@ -2074,7 +2064,6 @@ namespace iManager
             String line;
             int plugCount = 0; bool preconfigplugFlag = false; Match m;
             StreamReader config;
-            Exception myfnsh;
             try { // Open the text file using a stream reader.
                 config = new StreamReader(cfile);
                 while ((line = config.ReadLine()) != null) {
@@ -2136,8 +2125,7 @@ namespace iManager
                 tc_name = new string[plugCount + 1];
 
             } catch (Exception myerr) {
-                myfnsh = myerr;
-                MessageBox.Show("Config File Read Error: read_tcDataSession()" + myfnsh.Message + " STEP-1");
+                MessageBox.Show("Config File Read Error: read_tcDataSession()" + myerr.Message + " STEP-1");
             }
             try {
                 config = new StreamReader(cfile);
@@ -2172,8 +2160,7 @@ namespace iManager
                 }
                 config.Close();
             } catch (Exception myerr) {
-                myfnsh = myerr;
-                MessageBox.Show("Config File Read Error: read_tcDataSession()" + myfnsh.Message + " STEP-2");
+                MessageBox.Show("Config File Read Error: read_tcDataSession()" + myerr.Message + " STEP-2");
             }
 
             if (preconfigplugFlag) {
@@ -2186,8 +2173,7 @@ namespace iManager
                         plug++;
                     }
                 } catch (Exception myerr) {
-                    myfnsh = myerr;
-                    MessageBox.Show("Config File Read Error: read_tcDataSession()" + myfnsh.Message + " STEP-3");
+                    MessageBox.Show("Config File Read Error: read_tcDataSession()" + myerr.Message + " STEP-3");
                 }
             }
 
@@ -2354,51 +2340,50 @@ namespace iManager
                         break;
                     default:
                         try {
-                            TextWriter target = targetFile;
-                            target.WriteLine("# PlugSession" + (Group - 1));
-                            target.WriteLine("plug_data_session=" +
+                            targetFile.WriteLine("# PlugSession" + (Group - 1));
+                            targetFile.WriteLine("plug_data_session=" +
                                 sessionList.Items[Item].SubItems[1].Text +
                                 "_" + sessionList.Items[Item].SubItems[2].Text +
                                 "_" + sessionList.Items[Item].SubItems[4].Text);
                             switch (sessionList.Items[Item].SubItems[5].Text) {
                                 case "Disabled":
-                                    target.WriteLine("plug_data_iperf_log=no");
+                                    targetFile.WriteLine("plug_data_iperf_log=no");
                                     break;
                                 case "Enabled":
-                                    target.WriteLine("plug_data_iperf_log=yes");
+                                    targetFile.WriteLine("plug_data_iperf_log=yes");
                                     break;
                             }
 
                             Match plugMatch = Regex.Match(sessionList.Items[Item + 1].SubItems[5].Text, @"(-P\d)");
-                            if (plugMatch.Success) target.WriteLine("plug_data_multistream=yes");
-                            else target.WriteLine("plug_data_multistream=no");
+                            if (plugMatch.Success) targetFile.WriteLine("plug_data_multistream=yes");
+                            else targetFile.WriteLine("plug_data_multistream=no");
 
                             if (sessionList.Items[Item].SubItems[1].Text == "DL") {
-                                target.WriteLine("plug_data_client_host_name=" + sessionList.Items[Item].SubItems[3].Text);
-                                target.WriteLine("plug_data_server_host_name=" + sessionList.Items[Item].SubItems[4].Text);
-                                target.WriteLine("plug_data_direction=dl");
+                                targetFile.WriteLine("plug_data_client_host_name=" + sessionList.Items[Item].SubItems[3].Text);
+                                targetFile.WriteLine("plug_data_server_host_name=" + sessionList.Items[Item].SubItems[4].Text);
+                                targetFile.WriteLine("plug_data_direction=dl");
                             } else {
-                                target.WriteLine("plug_data_client_host_name=" + sessionList.Items[Item].SubItems[4].Text);
-                                target.WriteLine("plug_data_server_host_name=" + sessionList.Items[Item].SubItems[3].Text);
-                                target.WriteLine("plug_data_direction=ul");
+                                targetFile.WriteLine("plug_data_client_host_name=" + sessionList.Items[Item].SubItems[4].Text);
+                                targetFile.WriteLine("plug_data_server_host_name=" + sessionList.Items[Item].SubItems[3].Text);
+                                targetFile.WriteLine("plug_data_direction=ul");
                             }
 
-                            target.WriteLine("plug_data_rate=" + sessionList.Items[Item + 1].SubItems[2].Text + "M");
-                            target.WriteLine("plug_data_packet_length=" + sessionList.Items[Item + 1].SubItems[3].Text);
+                            targetFile.WriteLine("plug_data_rate=" + sessionList.Items[Item + 1].SubItems[2].Text + "M");
+                            targetFile.WriteLine("plug_data_packet_length=" + sessionList.Items[Item + 1].SubItems[3].Text);
 
                             switch (sessionList.Items[Item].SubItems[2].Text) {
                                 case "UDP":
-                                    target.WriteLine("plug_data_protocol=udp");
+                                    targetFile.WriteLine("plug_data_protocol=udp");
                                     break;
                                 case "TCP":
-                                    target.WriteLine("plug_data_protocol=tcp");
+                                    targetFile.WriteLine("plug_data_protocol=tcp");
                                     break;
                             }
-                            target.WriteLine("plug_data_duration=" + sessionList.Items[Item + 1].SubItems[4].Text);
+                            targetFile.WriteLine("plug_data_duration=" + sessionList.Items[Item + 1].SubItems[4].Text);
                             switch (sessionList.Items[Item + 1].SubItems[1].Text) {
                                 case "IPERF":
-                                    target.WriteLine("plug_data_server_string=iperf -s");
-                                    target.WriteLine("plug_data_client_string=iperf -c");
+                                    targetFile.WriteLine("plug_data_server_string=iperf -s");
+                                    targetFile.WriteLine("plug_data_client_string=iperf -c");
                                     break;
                                 case "IPERF_NEXUS":
                                     if (sessionList.Items[Item].SubItems[1].Text == "DL") {
@@ -2414,8 +2399,8 @@ namespace iManager
                             }
 
                             if (sessionList.Items[Item + 1].SubItems[5].Text != "NA") {
-                                target.WriteLine("plug_data_server_string_append=" + sessionList.Items[Item + 1].SubItems[5].Text);
-                                target.WriteLine("plug_data_client_string_append=" + sessionList.Items[Item + 1].SubItems[5].Text);
+                                targetFile.WriteLine("plug_data_server_string_append=" + sessionList.Items[Item + 1].SubItems[5].Text);
+                                targetFile.WriteLine("plug_data_client_string_append=" + sessionList.Items[Item + 1].SubItems[5].Text);
                             }
                             targetFile.WriteLine("");
                         } catch (Exception myerr) {
@@ -2474,20 +2459,20 @@ namespace iManager
                             foreach (string onode in unodes) {
                                 ctagBox.Items.Add(onode);
                             }
-                            ctagBox.Size = new Size(r.Width, r.Height); ;
+                            ctagBox.Size = new Size(r.Width, r.Height);
                             ctagBox.Location = new Point(r.X, r.Y);
                             ctagBox.BackColor = cellcolor;
                             ctagBox.Text = tagsList.Items[subRow].SubItems[subCol].Text;
                             ctagBox.Show();
                         } else {
-                            tagTBox.Size = new Size(r.Width, r.Height); ;
+                            tagTBox.Size = new Size(r.Width, r.Height);
                             tagTBox.Location = new Point(r.X, r.Y);
                             tagTBox.BackColor = cellcolor;
                             tagTBox.Text = tagsList.Items[subRow].SubItems[subCol].Text;
                             tagTBox.Show();
                         }
                     } else {
-                        tagTBox.Size = new Size(r.Width, r.Height); ;
+                        tagTBox.Size = new Size(r.Width, r.Height);
                         tagTBox.Location = new Point(r.X, r.Y);
                         tagTBox.BackColor = cellcolor;
                         tagTBox.Text = tagsList.Items[subRow].SubItems[subCol].Text;
