@@ -1339,13 +1339,13 @@ namespace iManager
 
                 tcfile = new StreamReader(cfile);
                 while ((line = tcfile.ReadLine()) != null) {
-                    Match m1 = Regex.Match(line, @"script_name=(\S+)");
-                    if (m1.Success)
-                        tcLabel.Text = m1.Groups[1].Value;
-                    Match m2 = Regex.Match(line, @"data_tput_adjustment=(\d+)");
-                    if (m2.Success&&Convert.ToInt16(m2.Groups[1].Value)>0) {
+                    Match nameMatch = Regex.Match(line, @"script_name=(\S+)");
+                    if (nameMatch.Success)
+                        tcLabel.Text = nameMatch.Groups[1].Value;
+                    Match adjustmentMatch = Regex.Match(line, @"data_tput_adjustment=(\d+)");
+                    if (adjustmentMatch.Success&&Convert.ToInt16(adjustmentMatch.Groups[1].Value)>0) {
                         adapLabel.Visible = true;
-                        adapNBox.Text = m2.Groups[1].Value;
+                        adapNBox.Text = adjustmentMatch.Groups[1].Value;
                         adapNBox.Visible = true;
                         scenTb.Text = mainGui.rfModels[1];
                     }
@@ -1477,18 +1477,18 @@ namespace iManager
         void addTagsList() {
             tagsList.Groups.Add("tcPar", "TC Parameters");
             ListViewItem[] items = new ListViewItem[mainGui.h_tcTags.Count];
-            int maxnodes = 0;
+            int lastTag = 0;
             foreach (Object o in mainGui.h_tcTags.Keys) {
-                String cur = (String)mainGui.h_tcTags[o];
-                string[] unode = cur.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                tagsList.Items.Add(maxnodes.ToString());
-                Match m1 = Regex.Match((String)o, @"&(\S+)");
-                if (m1.Success) tagsList.Items[maxnodes].SubItems.Add(m1.Groups[1].Value);
-                tagsList.Items[maxnodes].SubItems.Add(unode[0]);
-                tagsList.Items[maxnodes].UseItemStyleForSubItems = false;
-                tagsList.Items[maxnodes].SubItems[2].BackColor = Color.LightGray;
-                items[maxnodes] = tagsList.Items[maxnodes];
-                maxnodes++;
+                String allowedValues = (String)mainGui.h_tcTags[o];
+                string[] values = allowedValues.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                tagsList.Items.Add(lastTag.ToString());
+                Match m = Regex.Match((String)o, @"&(\S+)");
+                if (m.Success) tagsList.Items[lastTag].SubItems.Add(m.Groups[1].Value);
+                tagsList.Items[lastTag].SubItems.Add(values[0]);
+                tagsList.Items[lastTag].UseItemStyleForSubItems = false;
+                tagsList.Items[lastTag].SubItems[2].BackColor = Color.LightGray;
+                items[lastTag] = tagsList.Items[lastTag];
+                lastTag++;
             }
             tagsList.Groups[0].Items.AddRange(items);
         }
@@ -1721,29 +1721,29 @@ namespace iManager
 
                 logList.Items.AddRange(logItems);
 
-                string[] log_service_host_name0 ={ "LOG SERVER", "" }, log_service_dir0 ={ "LOG DIRECTORY", "" }, 
-                    log_service_script0 ={ "LOG SCRIPT", "" }, log_service_arguments0 ={ "LOG ARGUMENTS", "" };
+                string[] logServer ={ "LOG SERVER", "" }, logDir ={ "LOG DIRECTORY", "" }, 
+                    logScr ={ "LOG SCRIPT", "" }, logArg ={ "LOG ARGUMENTS", "" };
                 lastLog = 0;
                 logItemOffset = 0;
                 while (lastLog < maxlogs) {
-                    log_service_host_name0[1] = "Mismatch";
+                    logServer[1] = "Mismatch";
                     foreach (Hashtable Host in mainGui.h_logNode)
                         if ((Host["IP:"].ToString() == log_service_host[lastLog] &&
                         Host["Login:"].ToString() == log_service_host_login[lastLog] &&
                         Host["Passw:"].ToString() == log_service_host_password[lastLog] &&
                         Host["Type:"].ToString() == log_service_type[lastLog])
                         || Host["Name:"].ToString() == log_service_host_name[lastLog]) {
-                            log_service_host_name0[1] = Host["Name:"].ToString();
+                            logServer[1] = Host["Name:"].ToString();
                             break;
                         }
 
-                    log_service_dir0[1] = log_service_dir[lastLog];
-                    log_service_script0[1] = log_service_script[lastLog];
-                    log_service_arguments0[1] = log_service_arguments[lastLog];
-                    logList.Items[logItemOffset].SubItems.AddRange(log_service_host_name0);
-                    logList.Items[logItemOffset + 1].SubItems.AddRange(log_service_dir0);
-                    logList.Items[logItemOffset + 2].SubItems.AddRange(log_service_script0);
-                    logList.Items[logItemOffset + 3].SubItems.AddRange(log_service_arguments0);
+                    logDir[1] = log_service_dir[lastLog];
+                    logScr[1] = log_service_script[lastLog];
+                    logArg[1] = log_service_arguments[lastLog];
+                    logList.Items[logItemOffset].SubItems.AddRange(logServer);
+                    logList.Items[logItemOffset + 1].SubItems.AddRange(logDir);
+                    logList.Items[logItemOffset + 2].SubItems.AddRange(logScr);
+                    logList.Items[logItemOffset + 3].SubItems.AddRange(logArg);
                     logList.Items[logItemOffset].UseItemStyleForSubItems = false;
                     logList.Items[logItemOffset].SubItems[2].BackColor = logListEvenColor;
                     logList.Items[logItemOffset + 1].UseItemStyleForSubItems = false;
@@ -1754,8 +1754,8 @@ namespace iManager
                     logList.Items[logItemOffset + 3].SubItems[2].BackColor = logListEvenColor;
 
 
-                    ListViewItem[] li1 ={ logList.Items[logItemOffset], logList.Items[logItemOffset + 1], logList.Items[logItemOffset + 2], logList.Items[logItemOffset + 3] };
-                    logList.Groups[lastLog].Items.AddRange(li1);
+                    ListViewItem[] logGroupItems ={ logList.Items[logItemOffset], logList.Items[logItemOffset + 1], logList.Items[logItemOffset + 2], logList.Items[logItemOffset + 3] };
+                    logList.Groups[lastLog].Items.AddRange(logGroupItems);
                     lastLog++;
                     logItemOffset += 4;
                 }
@@ -2024,38 +2024,38 @@ namespace iManager
             sessionList.Groups.AddRange(groups);
 
             ListViewItem[] items = new ListViewItem[(plugCount + 2) * 2];
-            int lastPlug1 = 0, mainItemOffset = 0;
-            while (lastPlug1 < plugCount + 2) {
+            int lastGroup = 0, mainItemOffset = 0;
+            while (lastGroup < plugCount + 2) {
                 items[mainItemOffset] = new ListViewItem("");
                 items[mainItemOffset + 1] = new ListViewItem("");
-                lastPlug1++;
+                lastGroup++;
                 mainItemOffset += 2;
             }
             sessionList.Items.AddRange(items);
 
             sessionList.Items[0].SubItems.AddRange(drow);
             sessionList.Items[1].SubItems.AddRange(nrow);
-            ListViewItem[] li1 ={ sessionList.Items[0], sessionList.Items[1] };
-            sessionList.Groups[0].Items.AddRange(li1);
+            ListViewItem[] headerItems ={ sessionList.Items[0], sessionList.Items[1] };
+            sessionList.Groups[0].Items.AddRange(headerItems);
 
             sessionList.Items[1].BackColor = Color.Silver;
             sessionList.Items[0].ForeColor = commonForeColor;
             sessionList.Items[1].ForeColor = commonForeColor;
 
-            int i00 = 0, g = 2, j = 1;
+            int session = 0, g = 2, j = 1;
             while (j < plugCount + 2) {
 
-                init_first_row(i00);
-                init_second_row(i00);
+                init_first_row(session);
+                init_second_row(session);
 
                 sessionList.Items[g].SubItems.AddRange(first_row);
                 sessionList.Items[g + 1].SubItems.AddRange(second_row);
                 sessionList.Items[g + 1].BackColor = Color.Silver;
 
-                ListViewItem[] li0 ={ sessionList.Items[g], sessionList.Items[g + 1] };
-                sessionList.Groups[j].Items.AddRange(li0);
+                ListViewItem[] sessionItems ={ sessionList.Items[g], sessionList.Items[g + 1] };
+                sessionList.Groups[j].Items.AddRange(sessionItems);
 
-                i00++; g += 2; j++;
+                session++; g += 2; j++;
             }
            if (sessionList.Groups.Count > 2) removeItem.Enabled = true;
         }
@@ -2194,38 +2194,38 @@ namespace iManager
             sessionList.Groups.AddRange(groups);
 
             ListViewItem[] items = new ListViewItem[(plugCount + 2) * 2];
-            int lastPlug1 = 0, mainItemOffset = 0;
-            while (lastPlug1 < plugCount + 2) {
+            int lastGroup = 0, mainItemOffset = 0;
+            while (lastGroup < plugCount + 2) {
                 items[mainItemOffset] = new ListViewItem("");
                 items[mainItemOffset + 1] = new ListViewItem("");
-                lastPlug1++;
+                lastGroup++;
                 mainItemOffset += 2;
             }
             sessionList.Items.AddRange(items);
 
             sessionList.Items[0].SubItems.AddRange(drow);
             sessionList.Items[1].SubItems.AddRange(nrow);
-            ListViewItem[] li1 ={ sessionList.Items[0], sessionList.Items[1] };
-            sessionList.Groups[0].Items.AddRange(li1);
+            ListViewItem[] headerItems ={ sessionList.Items[0], sessionList.Items[1] };
+            sessionList.Groups[0].Items.AddRange(headerItems);
 
             sessionList.Items[1].BackColor = Color.Silver;
             sessionList.Items[0].ForeColor = commonForeColor;
             sessionList.Items[1].ForeColor = commonForeColor;
 
-            int i00 = 0, g = 2, j = 1;
+            int session = 0, g = 2, j = 1;
             while (j < plugCount + 2) {
 
-                init_first_row(i00);
-                init_second_row(i00);
+                init_first_row(session);
+                init_second_row(session);
 
                 sessionList.Items[g].SubItems.AddRange(first_row);
                 sessionList.Items[g + 1].SubItems.AddRange(second_row);
                 sessionList.Items[g + 1].BackColor = Color.Silver;
 
-                ListViewItem[] li0 ={ sessionList.Items[g], sessionList.Items[g + 1] };
-                sessionList.Groups[j].Items.AddRange(li0);
+                ListViewItem[] sessionItems ={ sessionList.Items[g], sessionList.Items[g + 1] };
+                sessionList.Groups[j].Items.AddRange(sessionItems);
 
-                i00++; g += 2; j++;
+                session++; g += 2; j++;
             }
             if (sessionList.Groups.Count > 2) removeItem.Enabled = true;
         }
@@ -2452,12 +2452,12 @@ namespace iManager
                         tagsList.Items[subRow].SubItems[subCol].Bounds.Width+2,
                         tagsList.Items[subRow].SubItems[subCol].Bounds.Height+2);
                 if (subCol == 2) { // option sheet
-                    String allwdvals = (String)mainGui.h_tcTags["&" + tagsList.Items[subRow].SubItems[1].Text];
-                    if (allwdvals != null) {
-                        string[] unodes = allwdvals.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                        if (unodes.Length > 1) {
-                            foreach (string onode in unodes) {
-                                ctagBox.Items.Add(onode);
+                    String allowedValues = (String)mainGui.h_tcTags["&" + tagsList.Items[subRow].SubItems[1].Text];
+                    if (allowedValues != null) {
+                        string[] values = allowedValues.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                        if (values.Length > 1) {
+                            foreach (string value in values) {
+                                ctagBox.Items.Add(value);
                             }
                             ctagBox.Size = new Size(r.Width, r.Height);
                             ctagBox.Location = new Point(r.X, r.Y);

@@ -12,7 +12,7 @@ namespace iManager {
         /// Builds the editor for one test case file: reads the RF, data session, logging and
         /// parameter sections, then fills the tabs from them.
         /// </summary>
-        public TcConfiguration(string tcPointer, string tcName) {
+        public TcConfiguration(string tcFile, string tcName) {
             InitializeComponent();
 
             rfChannel.BackColor = Color.Transparent;
@@ -32,17 +32,17 @@ namespace iManager {
             // values just read from the file.
             hostTb.TextChanged -= tunerChange;
 
-            read_tcRF(tcPointer);
-            read_tcDataSession(tcPointer);
-            read_tcLogging(tcPointer);
-            read_tcTags(tcPointer);
+            read_tcRF(tcFile);
+            read_tcDataSession(tcFile);
+            read_tcLogging(tcFile);
+            read_tcTags(tcFile);
 
             // This has to run after read_tcDataSession, because the label takes direction,
             // protocol and device count from the session rows (item 2 onward).
             concatTcLabel();
 
             // tcPath is the file that Save writes back to.
-            tcPath = tcPointer;
+            tcPath = tcFile;
             hostTb.TextChanged += tunerChange;
         }
 
@@ -51,7 +51,7 @@ namespace iManager {
         /// named by plug_session_config. concatTcLabel is not called here, so tcLabel keeps the
         /// script_name read from the file.
         /// </summary>
-        public TcConfiguration(string tcPointer, string tcName, bool old) {
+        public TcConfiguration(string tcFile, string tcName, bool old) {
             InitializeComponent();
 
             rfChannel.BackColor = Color.Transparent;
@@ -68,12 +68,12 @@ namespace iManager {
 
             hostTb.TextChanged -= tunerChange;
 
-            read_tcRF(tcPointer);
-            read_tcDataSession_with_plugs(tcPointer);
-            read_tcLogging(tcPointer);
-            read_tcTags(tcPointer);
+            read_tcRF(tcFile);
+            read_tcDataSession_with_plugs(tcFile);
+            read_tcLogging(tcFile);
+            read_tcTags(tcFile);
 
-            tcPath = tcPointer;
+            tcPath = tcFile;
 
             hostTb.TextChanged += tunerChange;
         }
