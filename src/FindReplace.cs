@@ -1,7 +1,6 @@
 using System;  
 using System.Drawing;  
 using System.IO;  
-using System.Drawing.Text;
 using System.Windows.Forms; 
 
 namespace iManager

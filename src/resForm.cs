@@ -236,7 +236,7 @@ namespace iManager
                       sConsole.sysBox.AppendText(element.Text + ":Validation" + newLine);
                       // An empty result means the case matches. Any other text is the mismatch
                       // report and is written to the console.
-                      string result = (TcConfiguration.getTcMatch((TcConfiguration)element));
+                      string result = TcConfiguration.getTcMatch((TcConfiguration)element);
                       if (result != "")
                       {
                           sConsole.sysBox.SelectionColor = sysBoxSelectionColor;
@@ -290,14 +290,14 @@ namespace iManager
               sConsole.Show();
 
               // Starts true, so if no test case window is open at all, SaveAll is still enabled.
-              bool oK_flag = true;
+              bool allMatch = true;
 
               foreach (Form element in MdiParent.MdiChildren)
               {
                   if (element.GetType() == typeof(TcConfiguration))
                   {
                       sConsole.sysBox.AppendText(element.Text + ":Validation" + newLine);
-                      string result = (TcConfiguration.getTcMatch((TcConfiguration)element));
+                      string result = TcConfiguration.getTcMatch((TcConfiguration)element);
                       if (result != "")
                       {
                           sConsole.sysBox.SelectionColor = sysBoxSelectionColor;
@@ -308,7 +308,7 @@ namespace iManager
                           sConsole.sysBox.AppendText(element.Text + ":MISMATCH" + newLine);
                           cm.MenuItems[5].Enabled = true;
                           cm.MenuItems[6].Enabled = true;
-                          oK_flag = false;
+                          allMatch = false;
                       }
                       else
                       {
@@ -318,7 +318,7 @@ namespace iManager
                   }
               }
               // SaveAll is offered only when every open case matched.
-              if (oK_flag) cm.MenuItems[7].Enabled = true;
+              if (allMatch) cm.MenuItems[7].Enabled = true;
           }
 
           private void findReplace(object sender, System.EventArgs e)
@@ -354,7 +354,7 @@ namespace iManager
                   if (element.GetType() == typeof(TcConfiguration))
                   {
                       sConsole.sysBox.AppendText(element.Text + ":Save" + newLine);
-                      string result = (TcConfiguration.saveGroup((TcConfiguration)element));
+                      string result = TcConfiguration.saveGroup((TcConfiguration)element);
                       if (result != "")
                       {
                           sConsole.sysBox.SelectionColor = sysBoxSelectionColor;
@@ -411,20 +411,20 @@ namespace iManager
               scriptTree.Nodes.Clear();
               mainGui.ListTestDirectory(scriptTree, mainGui.comacon_dir);
 
-              bool oK_flag = true;
+              bool noTcOpen = true;
 
               foreach (Form element in MdiParent.MdiChildren)
               {
                   if (element.GetType() == typeof(TcConfiguration))
                   {
-                      oK_flag = false;
+                      noTcOpen = false;
                       break;
                   }
               }
 
               // The "all" items are disabled only when no test case window is open; otherwise
               // their current state is kept.
-              if (oK_flag)
+              if (noTcOpen)
               {
                   cm.MenuItems[4].Enabled = false;
                   cm.MenuItems[5].Enabled = false;
