@@ -13,7 +13,7 @@ namespace iManager.Tests
         const string Azm = @"COMA_CONFIG\DL\DL_TCP_1UE_EPA_PL.txt";
 
         [Fact]
-        public void Job01_StartShowsTestCasesAndLabHosts()
+        public void StartShowsTestCasesAndLabHosts()
         {
             using (Lab lab = new Lab())
             {
@@ -32,7 +32,7 @@ namespace iManager.Tests
         }
 
         [Fact]
-        public void Job02_OpenFolderFillsEveryTab()
+        public void OpenFolderFillsEveryTab()
         {
             using (Lab lab = new Lab())
             {
@@ -63,7 +63,7 @@ namespace iManager.Tests
         }
 
         [Fact]
-        public void Job03_RfChannelFollowsTunerAndScenario()
+        public void RfChannelFollowsTunerAndScenario()
         {
             using (Lab lab = new Lab())
             {
@@ -81,7 +81,7 @@ namespace iManager.Tests
         }
 
         [Fact]
-        public void Job04_DataSessionsEditAddRemoveGroups()
+        public void DataSessionsEditAddRemoveGroups()
         {
             using (Lab lab = new Lab())
             {
@@ -110,7 +110,7 @@ namespace iManager.Tests
         }
 
         [Fact]
-        public void Job05_LoggingAddAndServerDefaults()
+        public void LoggingAddAndServerDefaults()
         {
             using (Lab lab = new Lab())
             {
@@ -133,7 +133,7 @@ namespace iManager.Tests
         }
 
         [Fact]
-        public void Job06_ParametersAddListsLabValues()
+        public void ParametersAddListsLabValues()
         {
             using (Lab lab = new Lab())
             {
@@ -159,7 +159,7 @@ namespace iManager.Tests
         }
 
         [Fact]
-        public void Job07_SaveSaveAsReload()
+        public void SaveSaveAsReload()
         {
             using (Lab lab = new Lab())
             {
@@ -179,7 +179,7 @@ namespace iManager.Tests
         }
 
         [Fact]
-        public void Job08_ValidateSaveAllCloseValid()
+        public void ValidateSaveAllCloseValid()
         {
             using (Lab lab = new Lab(root => File.WriteAllText(Path.Combine(root, "COMA_CONFIG", "DL", "DL_BAD.txt"),
                 File.ReadAllText(Path.Combine(root, "COMA_CONFIG", "DL", "DL_UDP_2UE_AWGN_PL.txt")).Replace("LIN-2", "LIN-7"))))
@@ -206,7 +206,7 @@ namespace iManager.Tests
         }
 
         [Fact]
-        public void Job09_FindAndReplace()
+        public void FindAndReplace()
         {
             using (Lab lab = new Lab())
             {
@@ -228,7 +228,7 @@ namespace iManager.Tests
         }
 
         [Fact]
-        public void Job10_CloseAllAndRefresh()
+        public void CloseAllAndRefresh()
         {
             using (Lab lab = new Lab())
             {
@@ -247,7 +247,7 @@ namespace iManager.Tests
         }
 
         [Fact]
-        public void Job11_ReloadLabResources()
+        public void ReloadLabResources()
         {
             using (Lab lab = new Lab())
             {
@@ -263,7 +263,7 @@ namespace iManager.Tests
         }
 
         [Fact]
-        public void Job12_ConvertPlugins()
+        public void ConvertPlugins()
         {
             using (Lab lab = new Lab(Samples.OldPluginCase))
             {
@@ -290,7 +290,7 @@ namespace iManager.Tests
         }
 
         [Fact]
-        public void Job13_UpdateMismatches()
+        public void UpdateMismatches()
         {
             using (Lab lab = new Lab(Samples.UnknownHosts))
             {
